@@ -1,6 +1,5 @@
-// The start: does Unity's part for the game's scripts and no more. It builds the game scene as a scene
-// file would, sends Unity's messages and advances time, then runs each job once and prints what the
-// game's own code gives back.
+// The start: does Unity's part and no more (builds the scene, sends its messages, advances time),
+// then runs each job once and prints what the game's code gives back.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -28,12 +27,12 @@ public static class Program
 		effects.explosionPrefab = new GameObject("explosion");
 		TitleCanvasHandler title = new GameObject("TitleCanvas").AddComponent<TitleCanvasHandler>();
 		title.infoBox = new GameObject("InfoBox");
+		title.infoBox.SetActive(false);
 		title.infoText = title.infoBox.AddComponent<Text>();
 		GameCanvasHandler game = new GameObject("GameCanvas").AddComponent<GameCanvasHandler>();
 		game.infoBox = new GameObject("InfoBox");
-		game.infoText = game.infoBox.AddComponent<Text>();
-		title.infoBox.SetActive(false);
 		game.infoBox.SetActive(false);
+		game.infoText = game.infoBox.AddComponent<Text>();
 		foreach (string tag in new[] { "Player", "ninja_weapon_hand", "ninja_weapon_skill2_prepare", "ninja_weapon_skill1", "end_of_weapon" }) {
 			colliders[tag] = new GameObject(tag) { tag = tag }.AddComponent<Collider2D>();
 		}
@@ -68,53 +67,48 @@ public static class Program
 
 	public static void Main() {
 		buildScene();
-		WriteLine("1. Level progress");
+		WriteLine("1. Levels");
 		Config.maxLevel = 5;
 		Config.maxLevel = 3;
-		WriteLine("maxLevel after 5 then 3: " + Config.maxLevel);
+		WriteLine("maxLevel after 5, 3: " + Config.maxLevel);
 		Config.loadLevel(4);
 		WriteLine("currentLevel: " + Config.currentLevel);
 		Config.loadScene("Menu");
 
-		WriteLine("2. Coins");
-		WriteLine("new player's total: " + Config.getTotalCoin());
+		WriteLine("2. Coins " + Config.getTotalCoin() + ", multiple " + Config.getCoinMultiple());
 		Config.addCoin(50);
-		WriteLine("after addCoin(50): " + Config.getTotalCoin());
-		WriteLine("removeCoin(100): " + Config.removeCoin(100) + ", total " + Config.getTotalCoin());
-		WriteLine("removeCoin(1000), more than the player has: " + Config.removeCoin(1000) + ", total " + Config.getTotalCoin());
+		WriteLine("addCoin(50), removeCoin(100): " + Config.removeCoin(100) + ", " + Config.getTotalCoin());
+		WriteLine("removeCoin(1000), too many: " + Config.removeCoin(1000) + ", " + Config.getTotalCoin());
 		Config.setTotalCoin(500);
-		WriteLine("after setTotalCoin(500): " + Config.getTotalCoin() + "; coin multiple: " + Config.getCoinMultiple());
 		Config.setCoinMultiple(2);
-		WriteLine("after setCoinMultiple(2): " + Config.getCoinMultiple());
+		WriteLine("setTotalCoin(500), setCoinMultiple(2): " + Config.getTotalCoin() + ", " + Config.getCoinMultiple());
 
-		WriteLine("3. Records and flags");
+		WriteLine("3. Records");
 		Config.setVIP(1);
 		Config.setIsUsedStarterGiftCode();
-		WriteLine("VIP: " + Config.getVIP() + ", starter gift code used: " + Config.getIsUsedStarterGiftCode());
-		WriteLine("setBestRun(10): " + Config.setBestRun(10) + ", again setBestRun(10): " + Config.setBestRun(10) + ", best run " + Config.getBestRun());
 		Config.isTutorial = true;
 		Config.isTransformTutorial = true;
 		Config.setPlayedTutorial();
-		WriteLine("tutorial: " + Config.isTutorial + ", transform tutorial: " + Config.isTransformTutorial + ", played tutorial: " + Config.isPlayedTutorial());
+		WriteLine("VIP " + Config.getVIP() + ", gift code used " + Config.getIsUsedStarterGiftCode() + ", tutorials " + Config.isTutorial + " " + Config.isTransformTutorial + " " + Config.isPlayedTutorial());
+		WriteLine("setBestRun(10) twice: " + Config.setBestRun(10) + " " + Config.setBestRun(10) + ", best " + Config.getBestRun());
 
 		WriteLine("4. Info box");
 		TitleCanvasHandler title = TitleCanvasHandler.instance;
 		GameCanvasHandler game = GameCanvasHandler.instance;
 		Config.showInfoBox("Welcome");
-		WriteLine("title canvas box shown: " + title.infoBox.activeSelf + ", says: " + title.infoText.text + "; game canvas box shown: " + game.infoBox.activeSelf);
+		WriteLine("title box " + title.infoBox.activeSelf + " " + title.infoText.text + ", game box " + game.infoBox.activeSelf);
 		GameObject.Destroy(title.gameObject);
 		Config.showInfoBox("Level 4");
-		WriteLine("title canvas gone; game canvas says: " + game.infoText.text);
+		WriteLine("title gone, game box " + game.infoText.text);
 		GameObject.Destroy(game.gameObject);
-		Config.showInfoBox("Nobody sees this");
-		WriteLine("both gone; game canvas still says: " + game.infoText.text);
+		Config.showInfoBox("Dropped");
+		WriteLine("both gone, game box " + game.infoText.text);
 
-		WriteLine("5. Platform and connection");
-		WriteLine("iOS: " + Config.isIOS() + ", Android: " + Config.isAndroid() + ", connected: " + Config.isConnectedInternet());
+		WriteLine("5. iOS " + Config.isIOS() + ", Android " + Config.isAndroid() + ", connected " + Config.isConnectedInternet());
 
 		WriteLine("6. Ads");
 		AdsManager.showVideoAds();
-		WriteLine("video ready before initAds: " + AdsManager.isVideoReady());
+		WriteLine("ready before initAds: " + AdsManager.isVideoReady());
 		AdsManager.initAds();
 		AdsManager.initAds();
 		for (int play = 1; play <= 9; play++) {
@@ -124,54 +118,46 @@ public static class Program
 		}
 		AdsManager.showRewardVideoAds();
 		AdsManager.addNumberAds();
-		WriteLine("ads counted: " + AdsManager.getAdsNumber());
 		Config.setNoAds();
 		Config.increaseNoOfPlay();
 		Config.increaseNoOfPlay();
-		WriteLine("play " + Config.getNumOfPlay() + " after setNoAds, ads on: " + Config.isShowingAds());
+		WriteLine("ads counted " + AdsManager.getAdsNumber() + "; setNoAds, play " + Config.getNumOfPlay() + ", ads on " + Config.isShowingAds());
 		AdsManager.showAds();
 
-		WriteLine("7. Enemy bullet flight");
+		WriteLine("7. Bullet flight");
 		EnemyBullet bullet = spawnBullet(5, true);
-		bullet.initialize(new Vector2(-1, 0), new Vector2(-2, 5));
-		frames(bullet.gameObject, 10, 0.1f);
-		WriteLine("direction (-1,0), initVelocity (-2,5), speed 4: scale " + bullet.transform.localScale + ", position after 1 s " + bullet.transform.position);
-		EnemyBullet turned = spawnBullet(5, true);
-		turned.customQuaternion = Quaternion.Euler(0, 0, 90);
-		turned.initialize(new Vector2(1, 0), new Vector2(0, 0), true);
-		frames(turned.gameObject, 10, 0.1f);
-		WriteLine("turned by 90 degrees, direction (1,0): position after 1 s " + turned.transform.position);
-		WriteLine("first bullet there after 2 s: " + (bullet != null));
+		bullet.customQuaternion = Quaternion.Euler(0, 0, 90);
+		bullet.initialize(new Vector2(-1, 0), new Vector2(-2, 5), true);
+		frames(bullet.gameObject, 20, 0.1f);
+		WriteLine("direction (-1,0), initVelocity (-2,5), speed 4, turned 90: scale " + bullet.transform.localScale + ", at " + bullet.transform.position + " after 2 s");
 		frames(bullet.gameObject, 11, 0.1f);
-		WriteLine("first bullet there after 3.1 s: " + (bullet != null));
+		WriteLine("there after 3.1 s: " + (bullet != null));
 
-		WriteLine("8. Enemy bullet contacts");
+		WriteLine("8. Bullet contacts");
 		EnemyBullet shot = spawnBullet(5, true);
 		GameManager.instance.gameState = GameManager.GameState.GAMEOVER;
 		touch(shot, "Player");
-		WriteLine("game over, bullet of 5 hits the player: life " + PowerManager.instance.life + ", bullet there: " + (shot != null));
+		WriteLine("game over, hits player: life " + PowerManager.instance.life + ", there " + (shot != null));
 		GameManager.instance.gameState = GameManager.GameState.PLAYING;
 		touch(shot, "Player");
-		WriteLine("playing, it hits the player: life " + PowerManager.instance.life + ", hit combo " + ScoreManager.instance.hit + ", bullet there: " + (shot != null));
+		WriteLine("playing, hits player: life " + PowerManager.instance.life + ", combo " + ScoreManager.instance.hit + ", there " + (shot != null));
 		Player.instance.godMode = true;
 		shot = spawnBullet(5, true);
 		touch(shot, "Player");
-		WriteLine("god mode: life " + PowerManager.instance.life + ", bullet there: " + (shot != null));
+		WriteLine("god mode: life " + PowerManager.instance.life + ", there " + (shot != null));
 		shot = spawnBullet(5, true);
 		touch(shot, "ninja_weapon_hand");
 		touch(shot, "ninja_weapon_hand");
-		WriteLine("bullet of 5 touched twice by the hand of power 2: damage " + shot.damage);
+		WriteLine("5 touched twice by a hand of 2: " + shot.damage);
 		shot.setExplosion();
 		touch(shot, "ninja_weapon_skill2_prepare");
-		WriteLine("exploding bullet against skill2 prepare of power 10: bullet there: " + (shot != null));
+		WriteLine("exploding, skill2 prepare of 10: there " + (shot != null));
 		shot = spawnBullet(5, true);
 		NinjaBullet skill = colliders["ninja_weapon_skill1"].gameObject.GetComponent<NinjaBullet>();
 		touch(shot, "ninja_weapon_skill1");
-		WriteLine("bullet of 5 against a skill shot of 3: bullet damage " + shot.damage + ", skill shot there: " + (skill != null));
-		touch(shot, "end_of_weapon");
-		WriteLine("end_of_weapon, bullet with a timeout there: " + (shot != null));
+		WriteLine("5 against a skill shot of 3: " + shot.damage + ", skill there " + (skill != null));
 		shot = spawnBullet(5, false);
 		touch(shot, "end_of_weapon");
-		WriteLine("end_of_weapon, bullet without a timeout there: " + (shot != null));
+		WriteLine("end_of_weapon, no timeout: there " + (shot != null));
 	}
 }

@@ -1,5 +1,4 @@
-// Stand-in for Unity Ads (UnityEngine.Advertisements), an ad service that is not here: no ad is fetched,
-// an ad is ready once initialised, and showing one logs its placement.
+// Stand-in for Unity Ads (UnityEngine.Advertisements): an ad is ready once initialised; a shown ad is logged.
 namespace UnityEngine.Advertisements
 {
 	public static class Advertisement

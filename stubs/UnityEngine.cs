@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine (UnityEngine), which cannot run here: only the members that the game's
-// scripts, the example and the tests call. What Unity would show or play is logged through Debug.Log.
+// Stand-in for the Unity engine (UnityEngine): only the members called here. What Unity would show or
+// play is logged.
 using System;
 using System.Collections.Generic;
 using System.Net.NetworkInformation;
@@ -15,7 +15,6 @@ namespace UnityEngine
 
 		internal virtual bool destroyed() => Time.time >= this.destroyTime;
 
-		// Gone once Time.time has passed t more seconds.
 		public static void Destroy(Object obj, float t = 0f) => obj.destroyTime = Math.Min(obj.destroyTime, Time.time + t);
 
 		public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation) {
@@ -26,7 +25,7 @@ namespace UnityEngine
 			return copy;
 		}
 
-		// As in Unity, a destroyed object compares equal to null.
+		// A destroyed object equals null.
 		public static bool operator ==(Object a, Object b) {
 			bool aNull = a is null || a.destroyed(), bNull = b is null || b.destroyed();
 			return aNull || bNull ? aNull && bNull : ReferenceEquals(a, b);
@@ -69,7 +68,6 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : Component => this.components.Find(c => c is T) as T;
 
-		// Calls the method, private ones too, on each component that has it.
 		public void SendMessage(string methodName, object value = null) => Array.ForEach(this.components.ToArray(), c => send(c, methodName, value));
 
 		private static void send(Component component, string methodName, object value) {
@@ -84,7 +82,6 @@ namespace UnityEngine
 		public Quaternion rotation = Quaternion.identity;
 		public Vector3 localScale = new Vector3(1, 1, 1);
 
-		// Moves in the object's own frame: the move is turned by rotation.
 		public void Translate(Vector3 translation) => this.position = this.position + this.rotation * translation;
 	}
 
@@ -111,7 +108,7 @@ namespace UnityEngine
 		public Quaternion(float x, float y, float z, float w) => (this.x, this.y, this.z, this.w) = (x, y, z, w);
 		public static Quaternion identity => new Quaternion(0, 0, 0, 1);
 
-		// Turns z degrees about z, then x about x, then y about y.
+		// Turns about z, then x, then y.
 		public static Quaternion Euler(float x, float y, float z) {
 			float sx = MathF.Sin(x * MathF.PI / 360), cx = MathF.Cos(x * MathF.PI / 360);
 			float sy = MathF.Sin(y * MathF.PI / 360), cy = MathF.Cos(y * MathF.PI / 360);
@@ -125,13 +122,12 @@ namespace UnityEngine
 		}
 	}
 
-	// Both set by the host each frame.
+	// Set by the host.
 	public static class Time
 	{
 		public static float deltaTime, time;
 	}
 
-	// Kept in memory.
 	public static class PlayerPrefs
 	{
 		private static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
@@ -144,7 +140,7 @@ namespace UnityEngine
 
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
-	// What this machine is and whether it has a network; the host may set them otherwise.
+	// This machine; the host may set them otherwise.
 	public static class Application
 	{
 		public static RuntimePlatform platform = OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer
@@ -171,7 +167,7 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		public void SetTrigger(string name) => Debug.Log("Animator of " + this.gameObject.name + ": trigger " + name);
+		public void SetTrigger(string name) => Debug.Log("Trigger " + name);
 	}
 }
 
@@ -185,7 +181,6 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.SceneManagement
 {
-	// No scene is rebuilt: it logs the scene that would load.
 	public static class SceneManager
 	{
 		public static void LoadScene(string sceneName) => Debug.Log("Load scene " + sceneName);
