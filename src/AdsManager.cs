@@ -71,7 +71,7 @@ public class AdsManager : MonoBehaviour
 
     public static void showRewardVideoAds()
     {
-        if (isVideoReady())
+        if (Advertisement.IsReady("rewardedVideo"))
         {
             Advertisement.Show("rewardedVideo");
         }

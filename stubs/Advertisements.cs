@@ -1,4 +1,4 @@
-// Stand-in for Unity Ads (UnityEngine.Advertisements): an ad is ready once initialised; a shown ad is logged.
+// Stand-in for Unity Ads (UnityEngine.Advertisements): an ad is ready once initialised unless its placement is loading; a shown ad is logged.
 namespace UnityEngine.Advertisements
 {
 	public static class Advertisement
@@ -10,8 +10,10 @@ namespace UnityEngine.Advertisements
 			Debug.Log("Ads initialised with game id " + gameId);
 		}
 
-		public static bool IsReady() {
-			return isInitialized;
+		public static string loading;
+
+		public static bool IsReady(string placementId = "video") {
+			return isInitialized && placementId != loading;
 		}
 
 		public static void Show(string placementId) {

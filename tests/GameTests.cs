@@ -110,6 +110,9 @@ public class GameTests
 			shown += log(AdsManager.showAds) == "" ? "" : play + " ";
 		}
 		Assert.Equal("7 9 11 ", shown);
+		Advertisement.loading = "rewardedVideo";
+		Assert.Empty(log(AdsManager.showRewardVideoAds));
+		Advertisement.loading = "video";
 		Assert.Contains("rewardedVideo", log(AdsManager.showRewardVideoAds));
 		Config.setNoAds();
 		Config.increaseNoOfPlay();
