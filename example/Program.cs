@@ -1,5 +1,5 @@
 // The start: does Unity's part and no more (builds the scene, sends its messages, advances time),
-// then runs each job once and prints what the game's code gives back.
+// then runs each feature once and prints what the game's code gives back.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
