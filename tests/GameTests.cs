@@ -110,10 +110,10 @@ public class GameTests
 			shown += log(AdsManager.showAds) == "" ? "" : play + " ";
 		}
 		Assert.Equal("7 9 11 ", shown);
-		Advertisement.loading = "rewardedVideo";
-		Assert.Empty(log(AdsManager.showRewardVideoAds));
 		Advertisement.loading = "video";
 		Assert.Contains("rewardedVideo", log(AdsManager.showRewardVideoAds));
+		Advertisement.loading = "rewardedVideo";
+		Assert.Empty(log(AdsManager.showRewardVideoAds));
 		Config.setNoAds();
 		Config.increaseNoOfPlay();
 		Config.increaseNoOfPlay();
